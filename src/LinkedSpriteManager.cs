@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class LinkedSpriteManager : SpriteManager {
+	Transform t;
+	Vector3 pos;
+	Sprite s;
+	bool flag;
+	
+	void TransformSprites() {
+		for (int i=0, maxS=activeBlocks.Count; i<maxS; i++) {
+			((Sprite)activeBlocks[i]).Transform();
+		}
+	}
+	
+	void LateUpdate() {
+		if (flag) return;
+		flag=true;
+		for (int i=0, maxS=activeBlocks.Count; i<maxS; i++) {
+			((Sprite)activeBlocks[i]).Transform();  //Linked sprites need to be transformed in LateUpdate in order to follow their anchors
+		}
+		
+		mesh.vertices=vertices;
+		if (vertCountChanged) {
+			mesh.uv=UVs;
+			mesh.colors=colors;
+			mesh.triangles=triIndices;
+			vertCountChanged=false;
+			uvsChanged=false;
+			colorsChanged=false;
+		} else {
+			if (uvsChanged) {
+				mesh.uv=UVs;
+				uvsChanged=false;
+			}
+			if (colorsChanged) {
+				colorsChanged=false;
+				mesh.colors=colors;
+			}
+			if (updateBounds||autoUpdateBounds) {
+				mesh.RecalculateBounds();
+				updateBounds=false;
+			}
+		}
+	}
+}
