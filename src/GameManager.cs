@@ -90,6 +90,7 @@ public sealed class GameManager : MonoBehaviour {
 	}
 	
 	public static void ResumeGame(){
-		
+		EventManager.Invoke("FreezGame", false);
+		Game.gameFreezed = false;
 	}
 }

@@ -19,11 +19,17 @@ public class LeaderboardController : MonoBehaviour
 
 	public static void InitLeaderboards()
 	{
+		Social.localUser.Authenticate((bool success) => {
+			Debug.Log(success ? "Signed in" : "Sign-in failed");
+		});
 	}
 
 
 	public static void ReportLeaderboardScore (string leaderboardId, long longScore)
 	{
+		Social.ReportScore(longScore, leaderboardId, (bool success) => {
+			Debug.Log("Score "+longScore+(success ? " reported to " : " not reported to ")+leaderboardId);
+		});
 	}
 
 }

@@ -4,7 +4,6 @@ public class LinkedSpriteManager : SpriteManager {
 	Transform t;
 	Vector3 pos;
 	Sprite s;
-	bool flag;
 	
 	void TransformSprites() {
 		for (int i=0, maxS=activeBlocks.Count; i<maxS; i++) {
@@ -13,8 +12,6 @@ public class LinkedSpriteManager : SpriteManager {
 	}
 	
 	void LateUpdate() {
-		if (flag) return;
-		flag=true;
 		for (int i=0, maxS=activeBlocks.Count; i<maxS; i++) {
 			((Sprite)activeBlocks[i]).Transform();  //Linked sprites need to be transformed in LateUpdate in order to follow their anchors
 		}

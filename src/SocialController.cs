@@ -30,6 +30,7 @@ public class SocialController : MonoBehaviour
         string secKey = Enemy.sec + WeaponIcon.sec + EncryptedPlayerPrefs.GetString("sec");
         if (Application.platform == RuntimePlatform.Android)
         {
+            initAndroidPlugin();
             TwitterAndroid.init("YOUR_TWITTER_CONSUMER_KEY", secKey);
             TwitterAndroidManager.loginDidSucceedEvent += OnAndroidTwitterLogged;
             TwitterAndroidManager.loginDidFailEvent += OnTwitterLoggedError;                            
@@ -241,6 +242,7 @@ public class SocialController : MonoBehaviour
         EncryptedPlayerPrefs.SetInt ("fbPostedDate", CurentUnixTime ());
         AddMoney (500);
         ShowPopup ("Facebook", Localizer.Instance.StatusUpdated());
+        UnMask ();
     }
 
 

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Enemy : MonoBehaviour {
+	public static string sec = string.Empty;
+}

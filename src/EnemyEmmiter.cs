@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyEmmiter : MonoBehaviour {
+	public static int curentWave;
+	public static int totalwaves;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Level : MonoBehaviour {
+	public static int curentLevelNumber = 1;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class WeaponIcon : MonoBehaviour {
+	public static string sec = string.Empty;
+}
