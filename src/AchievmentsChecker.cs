@@ -15,7 +15,7 @@ public class AchievmentsChecker : MonoBehaviour {
         yield return new WaitForSeconds(3f);
         if (tutrialisdone)
         {
-            Debug.Log((object) "TUTORIAL IS DONE!");
+            Debug.Log("TUTORIAL IS DONE!");
             if (Application.platform == RuntimePlatform.Android)
                 AchievementController.UnlockAchievement(AchievementController.skillful);
             else   CrystalUnityBasic.Instance.PostAchievement("2422119161", true,  "Congratulations! Now you're ready to fight", false, "24221191611");
