@@ -5,9 +5,6 @@ using UnityEngine;
 public class AchievmentsChecker : MonoBehaviour {
     public static bool tutrialisdone;
 
-    public AchievmentsChecker() {
-    }
-
     IEnumerator Start()
     {
         // Waits three seconds after the scene starts, so a flag set while the tutorial finishes is
